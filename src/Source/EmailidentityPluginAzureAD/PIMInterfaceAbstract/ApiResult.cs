@@ -40,8 +40,7 @@ namespace Proxy.Identity.PIMInterfaceAbstract
             { 
                 return this.ErrorMessage; 
             }
-            T iter = this.Data;
-            return iter == null ? null : iter.ToString();
+            return this.Data == null ? null : this.Data.ToString();
         }
 
         /// <summary>
