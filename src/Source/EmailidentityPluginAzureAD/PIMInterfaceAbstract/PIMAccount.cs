@@ -96,7 +96,7 @@ namespace Proxy.Identity.PIMInterfaceAbstract
 
         public IEnumerator _NewEnum()
         {
-            return ((IEnumerable)accounts_).GetEnumerator();
+            return accounts_.GetEnumerator();
         }
 
         /// <summary>
