@@ -44,10 +44,10 @@ namespace Proxy.Identity.PIMInterfaceAbstract
                 }
 
                 if (value != null && value.Length > 0) {
-                    if (value.Last<char>() != '/') {
+                    if (value.Last() != '/') {
                         value = value + "/";
                     }
-                    this.serverURL_ = new System.Uri(value);
+                    this.serverURL_ = new Uri(value);
                 }
             }
         }
